@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class ChangeLanguage : MonoBehaviour {
+	public Sprite[] sprite_language;	
+	private SpriteRenderer rdSprite;
+	public static SystemLanguage[] temple = new SystemLanguage[] {SystemLanguage.Vietnamese, SystemLanguage.English};
+	
+	void Start () {
+		rdSprite = this.gameObject.GetComponent<SpriteRenderer> ();		
+		int lan = PlayerPrefs.GetInt ("Language", -1);
+		
+
+		// -1 means no saved choice. The system language then picks its index in temple, or 1 if it
+		// is not listed.
+		if (lan == -1) {
+			
+			lan = 1;
+			string tem = Application.systemLanguage.ToString ();
+			
+			
+			for(int i = 0; i < temple.Length; i++) {
+				if(Application.systemLanguage == temple[i]) {
+					lan = i;
+					break;
+				}
+			}
+		}
+		// sprite_language needs an entry for every index that can be saved under Language.
+		rdSprite.sprite = sprite_language [lan];
+	}
+	
+
+	void Update () {
+	
+	}
+}
