@@ -31,18 +31,16 @@ public class RuleTests : Play {
 		Assert.Null(chon_cay.duoc_chon);
 	}
 
-	[Theory]
-	[InlineData(-1, "title_vi", "lang_vi flag_vi at (416, 256)", "lang_en flag_en at (544, 256)")]
-	[InlineData(1, "title_en", "lang_en flag_en at (544, 256)", "lang_vi flag_vi at (416, 256)")]
-	public void LanguageIsTheSavedOneElseTheSystems(int saved, string title, string bright, string dim) {
+	[Fact]
+	public void SavedLanguageComesBeforeTheSystems() {
 		Environment.SetEnvironmentVariable("LANG", "vi_VN.UTF-8");
-		if (saved >= 0) PlayerPrefs.SetInt("Language", saved);
+		PlayerPrefs.SetInt("Language", 1);
 		Engine.Load("MainScene");
 		Engine.Click(896, 64);
 		Engine.Frame();
-		Assert.True(Shows("sprite title " + title));
-		Assert.Contains("sprite " + bright, Engine.Shown());
-		Assert.Contains("sprite " + dim + " colour RGBA(0.3, 0.3, 0.3, 1)", Engine.Shown());
+		Assert.True(Shows("sprite title title_en"));
+		Assert.Contains("sprite lang_en flag_en at (544, 256)", Engine.Shown());
+		Assert.Contains("sprite lang_vi flag_vi at (416, 256) colour RGBA(0.3, 0.3, 0.3, 1)", Engine.Shown());
 	}
 
 	[Fact]

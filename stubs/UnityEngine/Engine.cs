@@ -71,13 +71,14 @@ namespace UnityEngine {
 
 		// One frame of 1/60 s: Start, physics, mouse, Update, LateUpdate, OnGUI, then destroys and a scene load.
 		public static void Frame() {
-			List<Behaviour> live = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Behaviour>()).ToList();
+			List<Behaviour> live = Active<Behaviour>();
 			foreach (Behaviour b in live) {
 				if (!b.started && Alive(b)) {
 					b.started = true;
 					Send(b, "Start");
 				}
 			}
+			// Physics does not step while time is stopped.
 			if (Time.timeScale > 0) Physics();
 			if (Input.mouseDown) {
 				Collider2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider;
@@ -105,16 +106,17 @@ namespace UnityEngine {
 
 		static bool Alive(Behaviour b) { return !b.destroyed && b.gameObject.activeInHierarchy; }
 
-		internal static IEnumerable<BoxCollider2D> Colliders() {
-			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
+		// The components of type T on active objects, in scene order.
+		internal static List<T> Active<T>() {
+			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 		}
 
 		// Moves rigidbodies, then sends contact messages to both objects of each overlapping pair of colliders.
 		static void Physics() {
-			foreach (Rigidbody2D body in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
+			foreach (Rigidbody2D body in Active<Rigidbody2D>()) {
 				body.transform.position += (Vector3)body.velocity * Time.deltaTime;
 			}
-			List<BoxCollider2D> colliders = Colliders().ToList();
+			List<BoxCollider2D> colliders = Active<BoxCollider2D>();
 			var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
