@@ -13,7 +13,7 @@ namespace UnityEngine {
 		internal static string pendingLevel;
 		static List<(string name, Action build)> scenes = new List<(string, Action)>();
 		static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
-		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static Dictionary<(Type, string), (MethodInfo method, bool takesArgument)> methods = new Dictionary<(Type, string), (MethodInfo, bool)>();
 
 		public static bool quit;
 
@@ -149,10 +149,11 @@ namespace UnityEngine {
 		// Messages are found by name whatever their access.
 		internal static void Send(Component c, string message, params object[] args) {
 			var key = (c.GetType(), message);
-			if (!methods.TryGetValue(key, out MethodInfo m)) {
-				methods[key] = m = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (!methods.TryGetValue(key, out var found)) {
+				MethodInfo m = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				methods[key] = found = (m, m != null && m.GetParameters().Length > 0);
 			}
-			if (m != null) m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
+			found.method?.Invoke(c, BindingFlags.DoNotWrapExceptions, null, found.takesArgument ? args : null, null);
 		}
 
 		static void Kill(Object o) {
@@ -219,17 +220,15 @@ namespace UnityEngine {
 		public static List<string> Shown() {
 			var lines = new List<string>();
 			Camera main = Camera.main;
-			foreach (GameObject g in objects.Where(o => o.activeInHierarchy)) {
-				foreach (Component c in g.components) {
-					if (c is SpriteRenderer r && r.sprite != null) {
-						Vector3 p = main.WorldToScreenPoint(g.transform.position);
-						if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
-						lines.Add(string.Format("sprite {0} {1} at ({2:0}, {3:0}){4}", g.name, r.sprite.name, p.x, p.y, r.color.Equals(Color.white) ? "" : " colour " + r.color));
-					} else if (c is Camera k && k != main) {
-						lines.Add("camera " + g.name + " rect " + k.rect + " size " + k.orthographicSize);
-					} else if (c is AudioSource s && s.isPlaying) {
-						lines.Add("sound " + g.name + " playing" + (AudioListener.pause ? ", listener paused" : ""));
-					}
+			foreach (Component c in Active<Component>()) {
+				if (c is SpriteRenderer r && r.sprite != null) {
+					Vector3 p = main.WorldToScreenPoint(c.transform.position);
+					if (p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+					lines.Add(string.Format("sprite {0} {1} at ({2:0}, {3:0}){4}", c.name, r.sprite.name, p.x, p.y, r.color.Equals(Color.white) ? "" : " colour " + r.color));
+				} else if (c is Camera k && k != main) {
+					lines.Add("camera " + c.name + " rect " + k.rect + " size " + k.orthographicSize);
+				} else if (c is AudioSource s && s.isPlaying) {
+					lines.Add("sound " + c.name + " playing" + (AudioListener.pause ? ", listener paused" : ""));
 				}
 			}
 			lines.AddRange(drawn);
