@@ -5,7 +5,7 @@ using UnityEngine;
 public static class Program {
 	public static void Main() {
 		Scenes.Start();
-		Console.WriteLine("Commands: click X Y (pixels, origin bottom left, 960x640), key escape, drag DY, wait N, show");
+		Console.WriteLine("Commands: click X Y (pixels, origin bottom left, 960x640), key escape, drag DY, lift X Y, wait N, show");
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null) {
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -16,6 +16,8 @@ public static class Program {
 				Engine.Key(KeyCode.Escape);
 			} else if (command == "drag" && words.Length == 2) {
 				Engine.Drag(int.Parse(words[1]));
+			} else if (command == "lift" && words.Length == 3) {
+				Engine.Lift(int.Parse(words[1]), int.Parse(words[2]));
 			} else if (command == "wait" && words.Length == 2) {
 				Engine.Wait(int.Parse(words[1]));
 			} else if (command == "show") {

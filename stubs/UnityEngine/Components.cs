@@ -132,9 +132,9 @@ namespace UnityEngine {
 		public Vector2 deltaPosition;
 	}
 
-	// Set by Engine.Click, Key and Drag for one frame.
+	// Set by Engine.Click, Key, Drag and Lift for one frame.
 	public static class Input {
-		internal static bool mouseDown;
+		internal static bool mouseDown, mouseUp;
 		internal static KeyCode key;
 		public static Vector3 mousePosition { get; internal set; }
 		public static Touch[] touches { get; internal set; } = new Touch[0];

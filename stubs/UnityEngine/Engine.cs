@@ -65,6 +65,13 @@ namespace UnityEngine {
 			Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, dy) } };
 			Frame();
 		}
+		// The dragging finger lifts at (x, y): a GUI button there takes the release as a click.
+		public static void Lift(float x, float y) {
+			Input.mouseUp = true;
+			Input.mousePosition = new Vector3(x, y, 0);
+			Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
+			Frame();
+		}
 		public static void Wait(int frames) {
 			for (int i = 0; i < frames && !quit; i++) Frame();
 		}
@@ -99,7 +106,7 @@ namespace UnityEngine {
 				pendingLevel = null;
 				Load(level);
 			}
-			Input.mouseDown = false;
+			Input.mouseDown = Input.mouseUp = false;
 			Input.key = KeyCode.None;
 			Input.touches = new Touch[0];
 		}
