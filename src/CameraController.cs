@@ -80,6 +80,10 @@ public class CameraController : MonoBehaviour {
 	}
 	//chuyển đến lượt tiếp theo
 	public void nextRound(){
+		// A round ends only when its queued spawns have all come, however early the live list empties.
+		if (count > 0) {
+			return;
+		}
 		round ++;
 		if (round == 2) {
 			createZombie (0);

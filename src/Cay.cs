@@ -32,10 +32,6 @@ public class Cay : MonoBehaviour {
 		anim = GetComponent<Animator> ();
 		if (dan != null) {
 			count_shoot = time_shoot;
-			// This sets cay on the dan prefab, so every copy instantiated from it carries this
-			// reference. A killing hit can then call dungBan on this plant.
-			Dan tmp = (Dan)dan.GetComponent(typeof(Dan));
-			tmp.cay = this.gameObject;
 		}
 		if (isHoa) {
 			count_time_ra_hoa = time_ra_hoa;
@@ -47,8 +43,9 @@ public class Cay : MonoBehaviour {
 	void Update () {
 		if (dan != null && attack) {
 			count_shoot--;
-			// Only the exact value 0 fires. Ban is the only place count_shoot is reset.
-			if (count_shoot == 0 && target != null) {
+			// Fires once the counter has run out and a target is held. Ban is the only place count_shoot
+			// is reset.
+			if (count_shoot <= 0 && target != null) {
 				Ban ();
 			}
 		}
@@ -73,8 +70,11 @@ public class Cay : MonoBehaviour {
 
 	public void Ban () {
 		count_shoot = time_shoot;
-		// The projectile spawns half a unit right of and above the plant.
-		Instantiate (dan, new Vector3(this.transform.position.x + 0.5f, this.transform.position.y + 0.5f, this.transform.position.z), Quaternion.identity);
+		// The projectile spawns half a unit right of and above the plant. It carries this plant, so a
+		// killing hit can call dungBan on it.
+		GameObject copy = (GameObject) Instantiate (dan, new Vector3(this.transform.position.x + 0.5f, this.transform.position.y + 0.5f, this.transform.position.z), Quaternion.identity);
+		Dan tmp = (Dan)copy.GetComponent(typeof(Dan));
+		tmp.cay = this.gameObject;
 	}
 
 

@@ -89,7 +89,7 @@ public class CreateListView : MonoBehaviour {
 				isMove = true;
 				// A drag scrolls twice as far as the finger moves.
 				scrollPosition.y += touch.deltaPosition.y * 2;
-			} else {
+			} else if (touch.phase == TouchPhase.Began) {
 				isMove = false;
 			}
 		}

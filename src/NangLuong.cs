@@ -14,7 +14,8 @@ public class NangLuong : MonoBehaviour {
 		path.Points = new Transform[2];
 		path.Points [0] = this.gameObject.transform;
 		path.Points [1] = a.transform;
-		if (isTuNhien) {
+		// Speed 1 unless the spawner set one.
+		if (isTuNhien && speed == 0) {
 			speed = 1;
 		}
 	}

@@ -41,9 +41,10 @@ public class Zombie : MonoBehaviour {
 				// A slowing hit sets path speed to 0.1 for the rest of the zombie's life.
 				tmp1.Speed = 0.1f;
 			}
-			// The zombie leaves the live list before the count check, so the last kill advances
-			// the round. The shooter then stops attacking.
-			if(health <= 0) {
+			// Only the hit that takes health to zero or below kills, so a second projectile in the same
+			// frame finds it spent. The zombie leaves the live list before the count check, so the last
+			// kill advances the round. The shooter then stops attacking.
+			if(health <= 0 && health + tmp.dame > 0) {
 				cameraController.listZombieLives.Remove(this.gameObject);
 				if (cameraController.listZombieLives.Count == 0) {
 					cameraController.nextRound();

@@ -87,6 +87,8 @@ public class JobTests : Play {
 		Assert.Equal("SelectLevelScene", Scene);
 		Engine.Drag(25);
 		Assert.True(Shows("gui label \"Level 2\" at (300, 490)"));
+		Engine.Lift(480, 480);
+		Assert.Equal("SelectLevelScene", Scene);
 		Engine.Click(480, 480);
 		Assert.Equal("PlayScene", Scene);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
@@ -105,12 +107,17 @@ public class JobTests : Play {
 		Assert.Single(Game.listZombieLives);
 		Assert.True(WaitFor(() => Game.listZombieLives.Count == 2, 1000));
 		Assert.True(WaitFor(() => Game.listZombieLives.Count == 1, 1000));
+		// Round 3's first zombie dies before the next comes: its two others still come, one every 2 s.
+		GameObject first = Game.listZombieLives[0];
+		while (first != null) Shoot(first, 1);
 		Engine.Wait(110);
-		Assert.Single(Game.listZombieLives);
+		Assert.Empty(Game.listZombieLives);
 		Engine.Wait(15);
+		Assert.Single(Game.listZombieLives);
+		Engine.Wait(120);
 		Assert.Equal(2, Game.listZombieLives.Count);
 		Engine.Wait(120);
-		Assert.Equal(3, Game.listZombieLives.Count);
+		Assert.Equal(2, Game.listZombieLives.Count);
 	}
 
 	[Fact]
@@ -157,9 +164,14 @@ public class JobTests : Play {
 	public void ShootersHitAndKillZombies() {
 		StartLevel();
 		Zombie zombie = Game.listZombieLives[0].GetComponent<Zombie>();
-		Plant(1, 0, ZombieLane());
+		int lane = ZombieLane();
+		Plant(1, 0, lane);
 		Engine.Wait(300);
 		Assert.Equal(10, zombie.health);
+		// A second shooter elsewhere: the first one's bullets still carry the first.
+		Plant(1, 0, (lane + 1) % 5);
+		Assert.True(WaitFor(() => Find("pea(Clone)") != null, 200));
+		Assert.Same(Find("shooter(Clone)"), Find("pea(Clone)").GetComponent<Dan>().cay);
 		Assert.True(WaitFor(() => zombie == null, 500));
 		Assert.Equal(2, Game.listZombieLives.Count);
 	}
@@ -218,9 +230,15 @@ public class JobTests : Play {
 			Plant(4, 0, lane);
 			Engine.Wait(101);
 		}
-		Assert.True(WaitFor(() => Time.timeScale == 0, 8000));
+		// The 21st and last zombie is hit by two bullets in one frame: the level is won once.
+		var seen = new System.Collections.Generic.HashSet<GameObject>();
+		Assert.True(WaitFor(() => { seen.UnionWith(Game.listZombieLives); return seen.Count == 21 && Game.listZombieLives.Count == 1; }, 8000));
+		GameObject last = Game.listZombieLives[0];
+		while (last.GetComponent<Zombie>().health > 10) Shoot(last, 1);
+		Shoot(last, 2);
+		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(5, Engine.Shown().Count(l => l.Contains("star_full")));
-		Assert.StartsWith("5", PlayerPrefs.GetString("CompleteLevel"));
+		Assert.StartsWith("50", PlayerPrefs.GetString("CompleteLevel"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
 		Assert.Equal(1, PlayerPrefs.GetInt("MaxLevel"));
 		Engine.Click(352, 192);

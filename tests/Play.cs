@@ -38,6 +38,13 @@ public class Play {
 	// The lane of the first zombie, from its path.
 	protected static int ZombieLane() { return (int)Math.Round((2 - Game.listZombieLives[0].transform.position.y) / 1.5f); }
 
+	// Drops that many of the shooter's bullets on a zombie at once and runs a frame.
+	protected static void Shoot(GameObject zombie, int bullets) {
+		GameObject pea = Find("card_shooter").GetComponent<chon_cay>().cay.GetComponent<Cay>().dan;
+		for (int i = 0; i < bullets; i++) UnityEngine.Object.Instantiate(pea, zombie.transform.position, Quaternion.identity);
+		Engine.Frame();
+	}
+
 	// Chooses the card (1 to 4) and plants it in cell (column, lane).
 	protected static void Plant(int card, int column, int lane) {
 		Engine.Click(48 + 80 * card, 600);
