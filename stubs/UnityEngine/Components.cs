@@ -132,14 +132,15 @@ namespace UnityEngine {
 		public Vector2 deltaPosition;
 	}
 
-	// Set by Engine.Click, Key, Drag and Lift for one frame.
+	// Set by Engine.Click, Key, Drag and Lift for one frame. The mouse button goes down with a touch that
+	// begins and up with one that ends.
 	public static class Input {
-		internal static bool mouseDown, mouseUp;
 		internal static KeyCode key;
 		public static Vector3 mousePosition { get; internal set; }
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && Touched(TouchPhase.Began); }
+		internal static bool Touched(TouchPhase phase) { return touches.Length > 0 && touches[0].phase == phase; }
 		public static bool GetKeyDown(KeyCode k) { return k == key; }
 	}
 

@@ -51,10 +51,12 @@ namespace UnityEngine {
 			return g;
 		}
 
-		public static void Click(float x, float y) {
-			Input.mouseDown = true;
+		public static void Click(float x, float y) { Press(x, y, TouchPhase.Began); }
+		// The dragging finger lifts at (x, y): a GUI button there takes the release as a click.
+		public static void Lift(float x, float y) { Press(x, y, TouchPhase.Ended); }
+		static void Press(float x, float y, TouchPhase phase) {
 			Input.mousePosition = new Vector3(x, y, 0);
-			Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+			Input.touches = new[] { new Touch { phase = phase } };
 			Frame();
 		}
 		public static void Key(KeyCode key) {
@@ -63,13 +65,6 @@ namespace UnityEngine {
 		}
 		public static void Drag(float dy) {
 			Input.touches = new[] { new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, dy) } };
-			Frame();
-		}
-		// The dragging finger lifts at (x, y): a GUI button there takes the release as a click.
-		public static void Lift(float x, float y) {
-			Input.mouseUp = true;
-			Input.mousePosition = new Vector3(x, y, 0);
-			Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
 			Frame();
 		}
 		public static void Wait(int frames) {
@@ -87,7 +82,7 @@ namespace UnityEngine {
 			}
 			// Physics does not step while time is stopped.
 			if (Time.timeScale > 0) Physics();
-			if (Input.mouseDown) {
+			if (Input.GetMouseButtonDown(0)) {
 				Collider2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero).collider;
 				if (hit) SendAll(hit.gameObject, "OnMouseDown", null);
 			}
@@ -106,7 +101,6 @@ namespace UnityEngine {
 				pendingLevel = null;
 				Load(level);
 			}
-			Input.mouseDown = Input.mouseUp = false;
 			Input.key = KeyCode.None;
 			Input.touches = new Touch[0];
 		}

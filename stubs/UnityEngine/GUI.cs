@@ -61,7 +61,7 @@ namespace UnityEngine {
 			Area a = Top;
 			Rect r = new Rect(a.x, a.y + a.cursor + 10, a.width, image.height);
 			a.cursor += image.height + 10;
-			if (!Draw("button " + image.name, r, false) || !(Input.GetMouseButtonDown(0) || Input.mouseUp)) return false;
+			if (!Draw("button " + image.name, r, false) || !(Input.GetMouseButtonDown(0) || Input.Touched(TouchPhase.Ended))) return false;
 			Matrix4x4 m = GUI.matrix;
 			float x = (Input.mousePosition.x - m.position.x) / m.scale.x, y = (Screen.height - Input.mousePosition.y - m.position.y) / m.scale.y;
 			return Inside(x, y, r) && Inside(x, y, a.clip);
