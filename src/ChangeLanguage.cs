@@ -15,7 +15,6 @@ public class ChangeLanguage : MonoBehaviour {
 		if (lan == -1) {
 			
 			lan = 1;
-			string tem = Application.systemLanguage.ToString ();
 			
 			
 			for(int i = 0; i < temple.Length; i++) {

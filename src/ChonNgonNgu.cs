@@ -12,7 +12,6 @@ public class ChonNgonNgu : MonoBehaviour {
 		if (lan == -1) {
 						
 						lan = 1;
-						string tem = Application.systemLanguage.ToString ();
 						
 						
 						for (int i = 0; i < ChangeLanguage.temple.Length; i++) {

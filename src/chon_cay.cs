@@ -48,7 +48,7 @@ public class chon_cay : MonoBehaviour {
 	public void OnMouseDown(){
 			icon_xeng.isUsing = false;
 			icon_xeng.cai_xeng.transform.position = new Vector3(
-			(float)-20,(float)-20,icon_xeng.cai_xeng.transform.position.z);
+			-20f, -20f, icon_xeng.cai_xeng.transform.position.z);
 			
 			// The shovel is put away even when funds fall short and nothing gets selected.
 			if(tong_tien >= gia){
