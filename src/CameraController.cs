@@ -69,9 +69,9 @@ public class CameraController : MonoBehaviour {
 		int number = Random.Range(0,5);
 		PathDefinition path = paths[number];
 		GameObject zom = (GameObject) Instantiate(zombies[type], path.Points[0].position, Quaternion.identity) ;
-		Zombie zame_script = (Zombie) zom.GetComponent(typeof(Zombie));
+		Zombie zombie_script = (Zombie) zom.GetComponent(typeof(Zombie));
 		// Health grows with the level, e.g. level 3 adds 6.
-		zame_script.health += level*2;
+		zombie_script.health += level*2;
 		FollowPath path_script = (FollowPath) zom.GetComponent(typeof(FollowPath));
 		path_script.Path = path;
 		// Start is called again so the path assigned above takes effect.

@@ -73,19 +73,19 @@ public class Cay : MonoBehaviour {
 		// The projectile spawns half a unit right of and above the plant. It carries this plant, so a
 		// killing hit can call dungBan on it.
 		GameObject copy = (GameObject) Instantiate (dan, new Vector3(this.transform.position.x + 0.5f, this.transform.position.y + 0.5f, this.transform.position.z), Quaternion.identity);
-		Dan tmp = (Dan)copy.GetComponent(typeof(Dan));
-		tmp.cay = this.gameObject;
+		Dan bullet = (Dan)copy.GetComponent(typeof(Dan));
+		bullet.cay = this.gameObject;
 	}
 
 
 	void OnCollisionStay2D (Collision2D other) {
 		if (other.gameObject.tag.Equals ("Zombie")) {
 			
-			Zombie tmp = (Zombie)other.gameObject.GetComponent(typeof(Zombie));
+			Zombie zombie = (Zombie)other.gameObject.GetComponent(typeof(Zombie));
 			// Only the zombie that picked this plant as its target drains health, one point per
 			// contact step. The plant goes only below zero, so health 3 is destroyed on the 4th
 			// step.
-			if(tmp.target == this.gameObject) {
+			if(zombie.target == this.gameObject) {
 				health--;
 				if(health < 0) {
 					Destroy(this.gameObject);
@@ -124,8 +124,8 @@ public class Cay : MonoBehaviour {
 			if (target == null) {
 				target = other.gameObject;
 			}
-			Zombie tmp = (Zombie)other.gameObject.GetComponent(typeof(Zombie));
-			if(tmp.health > 0) {
+			Zombie zombie = (Zombie)other.gameObject.GetComponent(typeof(Zombie));
+			if(zombie.health > 0) {
 				attack = true;
 			}
 

@@ -3,22 +3,22 @@ using UnityEngine;
 public class ChangeLanguage : MonoBehaviour {
 	public Sprite[] sprite_language;	
 	private SpriteRenderer rdSprite;
-	public static SystemLanguage[] temple = new SystemLanguage[] {SystemLanguage.Vietnamese, SystemLanguage.English};
+	public static SystemLanguage[] languages = new SystemLanguage[] {SystemLanguage.Vietnamese, SystemLanguage.English};
 	
 	void Start () {
 		rdSprite = this.gameObject.GetComponent<SpriteRenderer> ();		
 		int lan = PlayerPrefs.GetInt ("Language", -1);
 		
 
-		// -1 means no saved choice. The system language then picks its index in temple, or 1 if it
+		// -1 means no saved choice. The system language then picks its index in languages, or 1 if it
 		// is not listed.
 		if (lan == -1) {
 			
 			lan = 1;
 			
 			
-			for(int i = 0; i < temple.Length; i++) {
-				if(Application.systemLanguage == temple[i]) {
+			for(int i = 0; i < languages.Length; i++) {
+				if(Application.systemLanguage == languages[i]) {
 					lan = i;
 					break;
 				}

@@ -14,8 +14,8 @@ public class ChonNgonNgu : MonoBehaviour {
 						lan = 1;
 						
 						
-						for (int i = 0; i < ChangeLanguage.temple.Length; i++) {
-								if (Application.systemLanguage == ChangeLanguage.temple [i]) {
+						for (int i = 0; i < ChangeLanguage.languages.Length; i++) {
+								if (Application.systemLanguage == ChangeLanguage.languages [i]) {
 										lan = i;
 				break;
 				}

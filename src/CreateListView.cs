@@ -35,26 +35,26 @@ public class CreateListView : MonoBehaviour {
 				GUILayout.BeginVertical (GUI.skin.label);
 		
 		for (int i = 0; i < num_level; i++) {
-						Texture2D tmp1;
-						Texture2D tmp;
-						int num = (int)(char.GetNumericValue (c_complete [i]));
-						int num1 = 0;
+						Texture2D background;
+						Texture2D icon;
+						int stars = (int)(char.GetNumericValue (c_complete [i]));
+						int previousStars = 0;
 						if (i > 0) {
-								num1 = (int)(char.GetNumericValue (c_complete [i - 1]));
+								previousStars = (int)(char.GetNumericValue (c_complete [i - 1]));
 						}
 						// A level is open if it is the first, has stars, or the previous level has
 						// stars.
-						if (i == 0 || num > 0 || num1 > 0) {
-								tmp = icon_da_mokhoa;
-								tmp1 = bg_dahoanthanh;
+						if (i == 0 || stars > 0 || previousStars > 0) {
+								icon = icon_da_mokhoa;
+								background = bg_dahoanthanh;
 						} else {
-								tmp = icon_khoa;
-								tmp1 = bg_chuahoanthanh;
+								icon = icon_khoa;
+								background = bg_chuahoanthanh;
 						}
 						
 			
 			// isMove drops the click when the touch was a drag. Locked levels ignore clicks.
-			if (GUILayout.Button (tmp1, GUI.skin.label, GUILayout.ExpandWidth (true),GUILayout.ExpandHeight(false)) && !isMove && tmp != icon_khoa) {
+			if (GUILayout.Button (background, GUI.skin.label, GUILayout.ExpandWidth (true),GUILayout.ExpandHeight(false)) && !isMove && icon != icon_khoa) {
 				PlayerPrefs.SetInt("Level", i);
 				Application.LoadLevel("PlayScene");
 			}
@@ -62,12 +62,12 @@ public class CreateListView : MonoBehaviour {
 						// bg_chuahoanthanh plus 10 px of spacing.
 						GUILayout.BeginArea (new Rect (30, (bg_chuahoanthanh.height + 10) * i + 10, bg_chuahoanthanh.width, bg_chuahoanthanh.height), GUI.skin.label);
 						GUI.Label (new Rect (60, 5, 80, 20), "Level " + (i + 1), labelStyle);
-						GUI.Label (new Rect (10, 2, 28, 27), tmp);
+						GUI.Label (new Rect (10, 2, 28, 27), icon);
 						// Filled stars are drawn first, then empty ones up to five.
-						for (int j = 0; j < num; j++) {
+						for (int j = 0; j < stars; j++) {
 								GUI.Label (new Rect (150 + j * icon_star2.width, 0, 32, 32), icon_star2);
 						}
-						for (int k = num; k < 5; k++) {
+						for (int k = stars; k < 5; k++) {
 								GUI.Label (new Rect (150 + k * icon_star1.width, 0, 32, 32), icon_star1);
 						}
 						

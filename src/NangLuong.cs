@@ -8,12 +8,12 @@ public class NangLuong : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameObject a = GameObject.Find ("supersun");
+		GameObject superSun = GameObject.Find ("supersun");
 		// Builds a two-point path from this object to supersun. Point 0 is this object's own
 		// transform, so it moves along with it.
 		path.Points = new Transform[2];
 		path.Points [0] = this.gameObject.transform;
-		path.Points [1] = a.transform;
+		path.Points [1] = superSun.transform;
 		// Speed 1 unless the spawner set one.
 		if (isTuNhien && speed == 0) {
 			speed = 1;
@@ -34,9 +34,9 @@ public class NangLuong : MonoBehaviour {
 		if (other.gameObject.tag.Equals ("SuperSun")) {
 			// Reaching SuperSun adds 25 to tong_tien and redraws the num_sun digits.
 			chon_cay.tong_tien += price;
-			GameObject tmp = GameObject.Find("num_sun");
-			NumText j = (NumText)tmp.GetComponent(typeof(NumText));
-			j.UpdateScore(chon_cay.tong_tien);
+			GameObject numSun = GameObject.Find("num_sun");
+			NumText numText = (NumText)numSun.GetComponent(typeof(NumText));
+			numText.UpdateScore(chon_cay.tong_tien);
 			Destroy(this.gameObject);
 		}
 
@@ -51,8 +51,8 @@ public class NangLuong : MonoBehaviour {
 		// A click stops the drift and starts FollowPath on the saved path. Start is called by hand
 		// to rebuild its enumerator.
 		isTuNhien = false;
-		FollowPath a = (FollowPath)this.gameObject.GetComponent (typeof(FollowPath));
-		a.Path = this.path;
-		a.Start ();
+		FollowPath followPath = (FollowPath)this.gameObject.GetComponent (typeof(FollowPath));
+		followPath.Path = this.path;
+		followPath.Start ();
 	}
 }

@@ -28,11 +28,11 @@ public class NangLuongTuNhien : MonoBehaviour {
 			float x = Random.Range(start_point, end_point);
 			this.transform.position = new Vector3(x, this.transform.position.y, this.transform.position.z);
 			nangluongmoi = (GameObject)Instantiate(nangluong, this.transform.position, Quaternion.identity);
-			NangLuong tmp = (NangLuong)nangluongmoi.GetComponent(typeof(NangLuong));
-			tmp.vitriroi= vitriroi;
-			tmp.speed = speed;
+			NangLuong sun = (NangLuong)nangluongmoi.GetComponent(typeof(NangLuong));
+			sun.vitriroi= vitriroi;
+			sun.speed = speed;
 			// These fields are set before the copy's Start runs, so Start already sees isTuNhien.
-			tmp.isTuNhien = true;
+			sun.isTuNhien = true;
 		}
 	}
 }

@@ -9,8 +9,8 @@ public class ODatCay : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		xeng = (Xeng)caixeng.GetComponent(typeof(Xeng));
-		GameObject tmp = GameObject.Find ("num_sun");
-		num_controller = (NumText)tmp.GetComponent (typeof(NumText));
+		GameObject numSun = GameObject.Find ("num_sun");
+		num_controller = (NumText)numSun.GetComponent (typeof(NumText));
 		this.gameObject.layer = LayerMask.NameToLayer ("Ignore Raycast");
 	}
 	

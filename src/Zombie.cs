@@ -34,25 +34,25 @@ public class Zombie : MonoBehaviour {
 			// still be read below.
 			Destroy(other.gameObject);
 
-			Dan tmp = (Dan)other.gameObject.GetComponent(typeof(Dan));
-			health -= tmp.dame;
-			if(tmp.isSlow) {
-				FollowPath tmp1 = (FollowPath)this.gameObject.GetComponent(typeof(FollowPath));
+			Dan bullet = (Dan)other.gameObject.GetComponent(typeof(Dan));
+			health -= bullet.dame;
+			if(bullet.isSlow) {
+				FollowPath followPath = (FollowPath)this.gameObject.GetComponent(typeof(FollowPath));
 				// A slowing hit sets path speed to 0.1 for the rest of the zombie's life.
-				tmp1.Speed = 0.1f;
+				followPath.Speed = 0.1f;
 			}
 			// Only the hit that takes health to zero or below kills, so a second projectile in the same
 			// frame finds it spent. The zombie leaves the live list before the count check, so the last
 			// kill advances the round. The shooter then stops attacking.
-			if(health <= 0 && health + tmp.dame > 0) {
+			if(health <= 0 && health + bullet.dame > 0) {
 				cameraController.listZombieLives.Remove(this.gameObject);
 				if (cameraController.listZombieLives.Count == 0) {
 					cameraController.nextRound();
 				}
 				Destroy(this.gameObject);
-				if(tmp.cay != null) {
-					Cay tmp1 = (Cay)tmp.cay.GetComponent(typeof(Cay));
-					tmp1.dungBan();
+				if(bullet.cay != null) {
+					Cay shooter = (Cay)bullet.cay.GetComponent(typeof(Cay));
+					shooter.dungBan();
 				}
 			}
 		}
