@@ -81,8 +81,9 @@ namespace UnityEngine {
 		// Only a zero-length ray: the topmost collider (nearest the camera, then the newest) under the point.
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) {
 			BoxCollider2D best = null;
+			int ignored = LayerMask.NameToLayer("Ignore Raycast");
 			foreach (BoxCollider2D c in Engine.Active<BoxCollider2D>()) {
-				if (c.gameObject.layer != 2 && c.Contains(origin) && (best == null || c.transform.position.z <= best.transform.position.z)) {
+				if (c.gameObject.layer != ignored && c.Contains(origin) && (best == null || c.transform.position.z <= best.transform.position.z)) {
 					best = c;
 				}
 			}
